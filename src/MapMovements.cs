@@ -2,6 +2,8 @@ using UnityEngine;
 
 public partial class MapMovements : MonoBehaviour
 {
+    public Transform player;
+    private float initX;
     // Start is called before the first frame update
     void Start()
     {

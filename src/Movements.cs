@@ -2,6 +2,11 @@ using UnityEngine;
 
 public partial class Movements : MonoBehaviour
 {
+    public Rigidbody rb;
+    public Transform player;
+    public Transform cam;
+    public BoxCollider terrainCollider;
+    private float preY;
     public float speed = 2f;
     public float increment = 0.00056f;
     public float jumpForce = 8f;
