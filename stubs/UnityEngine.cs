@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine, which does not run here: what the scripts and the start call, a
-// frame step and scene loading.
+// frame step, and physics in y.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -12,6 +13,7 @@ public record struct Vector3(float x, float y, float z)
     public static Vector3 up => new(0, 1, 0);
     public static Vector3 down => new(0, -1, 0);
     public static Vector3 operator *(Vector3 v, float f) => new(v.x * f, v.y * f, v.z * f);
+    public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
 }
 
 public record struct Quaternion(float x, float y, float z, float w);
@@ -72,6 +74,28 @@ public class GameObject
             SceneManager.build(scene);
             all.ForEach(o => o.Call("Start"));
         }
+        foreach (var body in all.SelectMany(o => o.components.OfType<Rigidbody>()))
+        {
+            Transform t = body.transform;
+            body.velocity.y -= 9.81f * Time.deltaTime;
+            t.position.y += body.velocity.y * Time.deltaTime;
+            BoxCollider box = body.gameObject.GetComponent<BoxCollider>();
+            foreach (var other in all.SelectMany(o => o.components.OfType<BoxCollider>()).Where(c => c != box))
+            {
+                Vector3 p = other.transform.position, size = Size(other) + Size(box);
+                if (size.x <= 2 * Math.Abs(p.x - t.position.x) || size.y <= 2 * Math.Abs(p.y - t.position.y))
+                    continue;
+                if (other.isTrigger)
+                    body.gameObject.Call("OnTriggerEnter", other);
+                else
+                {
+                    t.position.y = p.y + size.y / 2;
+                    body.velocity.y = 0;
+                }
+            }
+        }
         all.ForEach(o => o.Call("Update"));
     }
+
+    static Vector3 Size(BoxCollider c) => new(c.size.x * c.transform.localScale.x, c.size.y * c.transform.localScale.y, 0);
 }

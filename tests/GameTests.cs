@@ -47,4 +47,48 @@ public class GameTests
         Frame();
         Assert.InRange(cactus[0].position.x - farthest, 7.8125f, 21f);
     }
+
+    [Fact]
+    public void SpaceJumpsFromTheGroundOnlyFallsFasterAndLands()
+    {
+        Rigidbody body = NewRun().rb;
+        Frame(KeyCode.Space);
+        Frame(KeyCode.Space);
+        Assert.True(body.velocity.y < 8);
+        while (body.velocity.y > 0)
+            Frame();
+        float velocity = body.velocity.y;
+        Frame();
+        Assert.Equal(-10.81f / 60, body.velocity.y - velocity, 4);
+        for (int i = 0; i < 60; i++)
+            Frame();
+        Assert.Equal(1f, body.transform.position.y);
+    }
+
+    [Fact]
+    public void LeftShiftSlamsInTheAirOnly()
+    {
+        Rigidbody body = NewRun().rb;
+        Frame(KeyCode.LeftShift);
+        Assert.Equal(0f, body.velocity.y);
+        Frame(KeyCode.Space);
+        Frame(KeyCode.LeftShift);
+        Frame();
+        Frame();
+        Assert.Equal(1f, body.transform.position.y);
+    }
+
+    [Fact]
+    public void CactusHitShowsGameOverWhereSpaceRestartsAndEscapeQuits()
+    {
+        NewRun();
+        for (int i = 0; i < 600; i++)
+            Frame();
+        Assert.Equal("GameOver", GameObject.all.Single().name);
+        Frame(KeyCode.Escape);
+        Assert.True(Application.quit);
+        Frame(KeyCode.Space);
+        Frame();
+        Assert.Equal(2f / 60, GameObject.all[0].transform.position.x, 4);
+    }
 }
