@@ -8,7 +8,7 @@ public partial class Movements : MonoBehaviour
     public BoxCollider terrainCollider;
     private float preY;
     public float speed = 2f;
-    public float increment = 0.00056f;
+    public float increment = 0.0336f;
     public float jumpForce = 8f;
     // Start is called before the first frame update
     void Start()
@@ -44,10 +44,8 @@ public partial class Movements : MonoBehaviour
 
         player.position = new Vector3(player.transform.position.x+speed*dt,player.transform.position.y,player.position.z);
         cam.position = new Vector3(player.transform.position.x,cam.position.y,cam.position.z);
-        // Sets rotation to an all-zero quaternion each frame.
-        player.rotation = new Quaternion(0f,0f,0f,0f);
-        // Speed grows per frame, not per second, so acceleration depends on frame rate.
-        speed += increment;
+        player.rotation = new Quaternion(0f,0f,0f,1f);
+        speed += increment*dt;
         preY = player.position.y;
     }
     bool canJump(){

@@ -28,7 +28,7 @@ public class GameTests
         float x = player.position.x, speed = movements.speed;
         Frame();
         Assert.Equal(x + speed / 60, player.position.x, 4);
-        Assert.Equal(speed + movements.increment, movements.speed, 6);
+        Assert.Equal(speed + movements.increment / 60, movements.speed, 6);
         Assert.Equal(player.position.x, movements.cam.position.x);
         Assert.Equal(player.position.x - 10, movements.terrainCollider.transform.position.x, 4);
         Frame(KeyCode.Escape);
